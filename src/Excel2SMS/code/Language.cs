@@ -239,7 +239,7 @@ namespace Excel2SMS.code
             XmlNode node = formNode.SelectSingleNode(ConvertASCII(itemPage.Name));
             if (node == null)
             {
-                node = doc.CreateElement(ConvertASCII(itemPage.Text));
+                node = doc.CreateElement(ConvertASCII(itemPage.Name));
                 formNode.AppendChild(node);
             }
             node.InnerText = itemPage.Text;

@@ -38,7 +38,7 @@ namespace Excel2SMS.code.api
         {
             try
             {
-                UserSerialize user = new UserSerialize(username, vendorcode, password);
+                User user = new User(username, vendorcode, password);
                 String json = user.getJson();
                 var jsonResponse = HTTPPoster.myWebRequest(Method.POST, TokenURL, json);
                 ResponseSerialize deserializedResponse = JsonConvert.DeserializeObject<ResponseSerialize>(jsonResponse);
@@ -181,7 +181,7 @@ namespace Excel2SMS.code.api
 
         }
 
-        public ResponseContact saveContact(Contact1 c)
+        public ResponseContact saveContact(ContactInfo c)
         {
             try
             {

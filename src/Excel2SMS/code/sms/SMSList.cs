@@ -96,7 +96,7 @@ namespace Excel2SMS.code.sms
             foreach (SMSInfo item in list)
             {
                 sb.Append(item);
-                if (i % smsPerPacket == 0 && i != 0)
+                if ((i + 1) % smsPerPacket == 0)
                 {
                     string strInfo = string.Format(strTotalMessageBody, action, sb.ToString(), originator, senddate.ToString("ddMMyyyyHHmm"));
                     packets.Add(strInfo);

@@ -166,5 +166,16 @@ namespace Microsoft.Office.Interop.Excel //Bu namespace in külliyatıyla gelmed
         }
     }
     #endregion
+    #region Workbook
+    /// <summary>
+    /// Local copy of Excel's Workbook interface, declared with no members: nothing calls one.
+    /// </summary>
+    [System.Runtime.InteropServices.Guid("000208DA-0000-0000-C000-000000000046")]
+    [System.Runtime.InteropServices.TypeIdentifier]
+    [System.Runtime.InteropServices.ComImport]
+    public interface Workbook
+    {
+    }
+    #endregion
     #endregion
 }
