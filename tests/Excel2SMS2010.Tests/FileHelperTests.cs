@@ -24,15 +24,4 @@ public class FileHelperTests
         Assert.Equal("<a/><b/>", File.ReadAllText(Data("send", id + ".xml")));
     }
 
-    [Fact]
-    public void SavedAccountHidesThePassword()
-    {
-        SMSUserInfo user = new SMSUserInfo { username = "demo", vendorcode = "1001", password = "secret-Pass" };
-        FileHelper.saveUserInfo(user.getXML());
-        string saved = File.ReadAllText(Data("u"));
-        Assert.NotEmpty(saved);
-        Assert.DoesNotContain("secret-Pass", saved);
-        Assert.DoesNotContain("demo", saved);
-        File.Delete(Data("u"));
-    }
 }

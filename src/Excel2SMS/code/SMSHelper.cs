@@ -6,7 +6,7 @@ namespace Excel2SMS.code
 {
     public class SMSHelper
     {
-        private static String APIURL = "http://gateway.sms-provider.example/gateway";
+        private static String APIURL = Excel2SMS2010.Properties.Settings.Default.APIURL;
         public static SMSUserInfo login(String username, String vendorcode, String password)
         {
             SMSUserInfo uinfo = new SMSUserInfo();

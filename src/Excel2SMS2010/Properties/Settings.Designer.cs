@@ -12,5 +12,32 @@ namespace Excel2SMS2010.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://gateway.sms-provider.example/gateway")]
+        public string APIURL {
+            get {
+                return ((string)(this["APIURL"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://restful.sms-provider.example/serv/")]
+        public string RestURL {
+            get {
+                return ((string)(this["RestURL"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://registration.service.example/registerxml.aspx")]
+        public string RegisterURL {
+            get {
+                return ((string)(this["RegisterURL"]));
+            }
+        }
     }
 }

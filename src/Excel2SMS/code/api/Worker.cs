@@ -12,7 +12,7 @@ namespace Excel2SMS.code.api
     {
         private String _fields = "email";
 
-        private static String URL = "http://restful.sms-provider.example/serv/";
+        private static String URL = Excel2SMS2010.Properties.Settings.Default.RestURL;
         private static String TokenURL = URL + "token";
         private static String GetGroupURL = URL + "group?token={0}";
         private static String addContactToGroup = URL + "group/add/{1}/{2}?token={0}";

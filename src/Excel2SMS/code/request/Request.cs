@@ -5,7 +5,7 @@ namespace Excel2SMS.code.request
 {
     public class Request
     {
-        private static string URL = "https://registration.service.example/registerxml.aspx";
+        private static string URL = Excel2SMS2010.Properties.Settings.Default.RegisterURL;
         public static bool SendRequest(RequestInfo r)
         {
 
