@@ -23,7 +23,7 @@ static class Stand
         string accounts = Path.GetTempFileName();
         File.WriteAllText(accounts, "username,vendorcode,password,credit,originators\n"
             + "demo,1001,secret,100,EXCEL2SMS|DEMO\nsend,1001,secret,20,SEND\nrest,1001,secret,0,REST\n"
-            + "contacts,1001,secret,0,REST\nreport,1001,secret,50,REST\nblack,1001,secret,0,REST\n");
+            + "contacts,1001,secret,0,REST\noutlook,1001,secret,0,REST\nreport,1001,secret,50,REST\nblack,1001,secret,0,REST\n");
         Server = new Server(prefix, accounts);
         Server.Start();
         Settings.Default["APIURL"] = prefix + "gateway";
