@@ -40,12 +40,12 @@ namespace Services
         private int nextId = 1;
 
         /// <summary>
-        /// accountsFile: a header row, then username,vendorcode,password,credit,originators (separated by |).
+        /// accountsFile: lines starting with # are skipped; a header row, then username,vendorcode,password,credit,originators (separated by |).
         /// </summary>
         public Server(string prefix, string accountsFile)
         {
             listener.Prefixes.Add(prefix);
-            foreach (string line in File.ReadAllLines(accountsFile).Skip(1).Where(l => l.Trim() != ""))
+            foreach (string line in File.ReadAllLines(accountsFile).Where(l => l.Trim() != "" && !l.StartsWith("#")).Skip(1))
             {
                 string[] f = line.Split(',');
                 accounts.Add(new Account { username = f[0], vendorcode = f[1], password = f[2], credit = int.Parse(f[3]), originators = f[4].Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList() });
