@@ -238,6 +238,15 @@ namespace Services
             return contact;
         }
 
+        /// <summary>
+        /// Sets the contact's groups from the account's memberships as they are now.
+        /// </summary>
+        private static ContactInfo WithGroups(Account a, ContactInfo contact)
+        {
+            contact.groups = a.groups.Where(g => a.members.Contains(g.groupId + "/" + contact.contactId)).ToList();
+            return contact;
+        }
+
         private string Contacts(Account a, string[] parts, NameValueCollection q, string body)
         {
             if (parts.Length == 2 && parts[1] == "checkgsm")
@@ -255,8 +264,7 @@ namespace Services
                 ContactInfo c = a.contacts.Find(x => x.contactId.ToString() == parts[1]);
                 if (c == null)
                     return JsonConvert.SerializeObject(new ResponseContact { Response = Answer(5, "Kişi yok") });
-                c.groups = a.groups.Where(g => a.members.Contains(g.groupId + "/" + c.contactId)).ToList();
-                return JsonConvert.SerializeObject(new ResponseContact { Response = Answer(0, "OK"), Contact = c });
+                return JsonConvert.SerializeObject(new ResponseContact { Response = Answer(0, "OK"), Contact = WithGroups(a, c) });
             }
             if (body != "")
             {
@@ -264,7 +272,7 @@ namespace Services
                 if (posted["Contacts"] == null)
                 {
                     ContactInfo saved = Save(a, posted.ToObject<ContactInfo>());
-                    return JsonConvert.SerializeObject(saved == null ? new ResponseContact { Response = Answer(5, "Kişi yok") } : new ResponseContact { Response = Answer(0, "OK"), Contact = saved });
+                    return JsonConvert.SerializeObject(saved == null ? new ResponseContact { Response = Answer(5, "Kişi yok") } : new ResponseContact { Response = Answer(0, "OK"), Contact = WithGroups(a, saved) });
                 }
                 ContactSync sync = posted.ToObject<ContactSync>();
                 if (sync.GroupId != -1 && !a.groups.Exists(g => g.groupId == sync.GroupId))
@@ -290,7 +298,7 @@ namespace Services
                     found = found.Where(c => Convert.ToString(field.GetValue(c)) == value);
             }
             List<ContactInfo> all = found.ToList();
-            return JsonConvert.SerializeObject(new ResponseContact { Response = Answer(0, "OK"), Contacts = all.Skip(int.Parse(q["offset"])).Take(int.Parse(q["limit"])).ToList(), RecordCount = all.Count });
+            return JsonConvert.SerializeObject(new ResponseContact { Response = Answer(0, "OK"), Contacts = all.Skip(int.Parse(q["offset"])).Take(int.Parse(q["limit"])).Select(c => WithGroups(a, c)).ToList(), RecordCount = all.Count });
         }
 
         /// <summary>
