@@ -1,6 +1,7 @@
 // Stand-in for Outlook's object model, which runs only where Outlook is installed. Its contacts folder
 // holds the contacts of the CSV file named by the environment variable OUTLOOK_CONTACTS: the first row
-// names ContactItem's properties, a field in double quotes may hold commas.
+// names ContactItem's properties, a field in double quotes may hold commas; a row whose MessageClass is
+// IPM.DistList is a distribution list.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -56,7 +57,7 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
-    public class Items : List<ContactItem>
+    public class Items : List<object>
     {
         /// <summary>
         /// An empty date reads as 1 January 4501, Outlook's "none"; Gender is an OlGender name.
@@ -71,6 +72,12 @@ namespace Microsoft.Office.Interop.Outlook
                 if (lines[i].Trim().Length == 0)
                     continue;
                 List<string> fields = Fields(lines[i]);
+                int kind = header.IndexOf("MessageClass");
+                if (kind >= 0 && kind < fields.Count && fields[kind] == "IPM.DistList")
+                {
+                    items.Add(new DistListItem());
+                    continue;
+                }
                 ContactItem item = new ContactItem();
                 foreach (PropertyInfo property in typeof(ContactItem).GetProperties())
                 {
@@ -111,6 +118,10 @@ namespace Microsoft.Office.Interop.Outlook
             fields.Add(field.ToString());
             return fields;
         }
+    }
+
+    public class DistListItem
+    {
     }
 
     public class ContactItem

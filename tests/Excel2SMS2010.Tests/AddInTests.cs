@@ -36,11 +36,12 @@ public class AddInTests
     public void OutlookContactsWithMobileNumbersAreImportedOnce()
     {
         string csv = Path.GetTempFileName();
-        File.WriteAllText(csv, "FirstName,LastName,MobileTelephoneNumber,CompanyName,Birthday,Gender\n"
+        File.WriteAllText(csv, "FirstName,LastName,MobileTelephoneNumber,CompanyName,Birthday,Gender,MessageClass\n"
             + "Ayşe,Yılmaz,+90 532 111 22 33,\"Yılmaz, Demir Ltd.\",1985-04-12,olFemale\n"
             + "Mehmet,Demir,0532 444 55 66,,,olMale\n"
             + "Zeynep,Kaya,(533) 777 88 99,,,\n"
             + "Ali,Çelik,,,,olMale\n"
+            + "Aile,,,,,,IPM.DistList\n"
             + "Ofis,Hat,0212 555 10 20,,,\n"
             + "Ayşe,İş,0532 111 22 33,,,\n");
         Environment.SetEnvironmentVariable("OUTLOOK_CONTACTS", csv);

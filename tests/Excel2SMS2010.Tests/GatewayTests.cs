@@ -33,6 +33,8 @@ public class GatewayTests
         FileHelper.saveUserInfo(SMSHelper.login("demo", "1001", "secret").getXML());
         Assert.DoesNotContain("secret", File.ReadAllText(file));
         SMSUserInfo user = FileHelper.getUserInfo();
+        FileHelper.saveUserInfo(new SMSUserInfo { username = "demo", vendorcode = "1001", password = "s&<cret" }.getXML());
+        Assert.Equal("s&<cret", FileHelper.getUserInfo().password);
         File.Delete(file);
         Assert.True(user.isLogin);
         Assert.Equal("demo", user.username);

@@ -57,6 +57,9 @@ public class SMSListTests
         List<string> once = list.save(start, "ORIG", 0, 2, 10);
         Assert.Equal(2, once.Count);
         Assert.Equal(5, Packet(once[0]).SelectNodes("Messages/Number").Count);
+
+        Globals.SMSUser.password = "{secret}";
+        Assert.Equal("{secret}", Packet(list.save(start, "ORIG", 0, 2, 10)[0])["PassWord"].InnerText);
     }
 }
 

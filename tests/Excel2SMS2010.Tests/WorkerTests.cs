@@ -126,6 +126,7 @@ public class WorkerTests
             Response r = worker.getGroups(true).Response;
             Assert.Equal(99, r.code);
             Assert.Equal("Sorgu zaman aşamına uğradı, lütfen tekrar deneyiniz", r.description);
+            Assert.ThrowsAny<System.Net.WebException>(() => worker.isInBlackList("5340000001"));
         }
         finally
         {

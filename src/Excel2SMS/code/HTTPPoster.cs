@@ -105,12 +105,14 @@ namespace Excel2SMS.code
         private static string myWebResponse(HttpWebRequest request)
         {
             StreamReader responseReader = null;
+            WebResponse response = null;
             string responseData = "";
 
            
             try
             {
-                responseReader = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.UTF8);
+                response = request.GetResponse();
+                responseReader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                 responseData = responseReader.ReadToEnd();
             }
             catch
@@ -119,8 +121,10 @@ namespace Excel2SMS.code
             }
             finally
             {
-                request.GetResponse().GetResponseStream().Close();
-                responseReader.Close();
+                if (response != null)
+                    response.GetResponseStream().Close();
+                if (responseReader != null)
+                    responseReader.Close();
                 responseReader = null;
             }
            

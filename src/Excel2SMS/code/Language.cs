@@ -202,7 +202,7 @@ namespace Excel2SMS.code
             }
             foreach (DataGridViewColumn col in grid.Columns)
             {
-                XmlNode colNode = gridNode.SelectSingleNode(currentPath + "//" + ConvertASCII(grid.Name) + "//" + col.Name);
+                XmlNode colNode = gridNode.SelectSingleNode(currentPath + "//" + ConvertASCII(grid.Name) + "//" + ConvertASCII(col.Name));
                 if (colNode == null)
                 {
                     colNode = doc.CreateElement(ConvertASCII(col.Name));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 
 namespace Excel2SMS.code
 {
@@ -25,19 +26,19 @@ namespace Excel2SMS.code
 
 
         /// <summary>
-        /// Values are pasted in as they are. For example, username "user" and vendorcode "42" give
+        /// Values are XML-escaped. For example, username "user" and vendorcode "42" give
         /// &lt;UserName&gt;user-42&lt;/UserName&gt;.
         /// </summary>
         public string getXML()
         {
             return "<MainReportRoot>"
         + "<UserName>"
-            + this.username
+            + SecurityElement.Escape(this.username)
             + "-"
-            + this.vendorcode
+            + SecurityElement.Escape(this.vendorcode)
             + "</UserName>"
             + "<PassWord>"
-            + this.password
+            + SecurityElement.Escape(this.password)
             + "</PassWord>"
             + "<Action>4</Action>"
             + "</MainReportRoot>";

@@ -15,7 +15,7 @@ namespace Excel2SMS2010.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://gateway.sms-provider.example/gateway")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://gateway.sms-provider.example/gateway")]
         public string APIURL {
             get {
                 return ((string)(this["APIURL"]));
@@ -24,7 +24,7 @@ namespace Excel2SMS2010.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://restful.sms-provider.example/serv/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://restful.sms-provider.example/serv/")]
         public string RestURL {
             get {
                 return ((string)(this["RestURL"]));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Newtonsoft.Json;
 using Excel2SMS2010;
@@ -142,7 +143,7 @@ namespace Excel2SMS.code.api
                     url += "&fields=" + _fields;
                 foreach (var item in myMap.Keys)
                 {
-                    url += "&" + item + "=" + myMap[item];
+                    url += "&" + item + "=" + WebUtility.UrlEncode(myMap[item]);
                 }
                 var jsonResponse = HTTPPoster.myWebRequest(Method.GET, url, "");
                 ResponseContact deserializedResponse = JsonConvert.DeserializeObject<ResponseContact>(jsonResponse);
@@ -261,7 +262,7 @@ namespace Excel2SMS.code.api
                     Excel2SMS2010.Globals.Token,
                     startDate.ToString("yyyy-MM-dd"),
                     enddate.ToString("yyyy-MM-dd"),
-                    originator);
+                    WebUtility.UrlEncode(originator));
                 var jsonResponse = HTTPPoster.myWebRequest(Method.GET, url, "");
                 ResponseReportPacket res = JsonConvert.DeserializeObject<ResponseReportPacket>(jsonResponse);
                 return res;
@@ -378,7 +379,7 @@ namespace Excel2SMS.code.api
             }
             catch
             {
-                return false;
+                throw;
             }
         }
     }

@@ -2,6 +2,7 @@ using Excel2SMS.code.api;
 using Microsoft.Office.Interop.Outlook;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Excel2SMS.code.outlook
 {
@@ -14,7 +15,7 @@ namespace Excel2SMS.code.outlook
             MAPIFolder folder = outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts) as MAPIFolder;
             ContactInfo info;
             Dictionary<String, ContactInfo> hashmap = new Dictionary<String, ContactInfo>();
-            foreach (ContactItem item in folder.Items)
+            foreach (ContactItem item in folder.Items.OfType<ContactItem>())
             {
                 info = new ContactInfo();
                 info.address = item.HomeAddress;

@@ -3,6 +3,7 @@ using Excel2SMS2010;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -90,7 +91,7 @@ namespace Excel2SMS.code.sms
         private List<string> send(List<SMSInfo> list, DateTime senddate, string originator, int smsPerPacket, int packetPerminute, int action)
         {
             List<String> packets = new List<String>();
-            string strTotalMessageBody = @"<MainmsgBody><UserName>" + Globals.SMSUser.username + "-" + Globals.SMSUser.vendorcode + "</UserName><PassWord>" + Globals.SMSUser.password + "</PassWord><Action>{0}</Action><Messages>{1}</Messages><Originator>{2}</Originator><SDate>{3}</SDate></MainmsgBody>";
+            string strTotalMessageBody = @"<MainmsgBody><UserName>{4}-{5}</UserName><PassWord>{6}</PassWord><Action>{0}</Action><Messages>{1}</Messages><Originator>{2}</Originator><SDate>{3}</SDate></MainmsgBody>";
             int i = 0;
             StringBuilder sb = new StringBuilder();
             foreach (SMSInfo item in list)
@@ -98,7 +99,7 @@ namespace Excel2SMS.code.sms
                 sb.Append(item);
                 if ((i + 1) % smsPerPacket == 0)
                 {
-                    string strInfo = string.Format(strTotalMessageBody, action, sb.ToString(), originator, senddate.ToString("ddMMyyyyHHmm"));
+                    string strInfo = string.Format(strTotalMessageBody, action, sb.ToString(), SecurityElement.Escape(originator), senddate.ToString("ddMMyyyyHHmm"), SecurityElement.Escape(Globals.SMSUser.username), SecurityElement.Escape(Globals.SMSUser.vendorcode), SecurityElement.Escape(Globals.SMSUser.password));
                     packets.Add(strInfo);
                     senddate = senddate.AddMinutes(packetPerminute);
                     sb = new StringBuilder();
@@ -108,7 +109,7 @@ namespace Excel2SMS.code.sms
             //Son paket gönderim
             if (sb.Length > 0)
             {
-                string strInfo = string.Format(strTotalMessageBody, action, sb.ToString(), originator, senddate.ToString("ddMMyyyyHHmm"));
+                string strInfo = string.Format(strTotalMessageBody, action, sb.ToString(), SecurityElement.Escape(originator), senddate.ToString("ddMMyyyyHHmm"), SecurityElement.Escape(Globals.SMSUser.username), SecurityElement.Escape(Globals.SMSUser.vendorcode), SecurityElement.Escape(Globals.SMSUser.password));
                 packets.Add(strInfo);
             }
             return packets;
