@@ -67,12 +67,12 @@ namespace Microsoft.Office.Interop.Outlook
             Items items = new Items();
             string[] lines = File.ReadAllLines(path, Encoding.UTF8);
             List<string> header = Fields(lines[0]);
+            int kind = header.IndexOf("MessageClass");
             for (int i = 1; i < lines.Length; i++)
             {
                 if (lines[i].Trim().Length == 0)
                     continue;
                 List<string> fields = Fields(lines[i]);
-                int kind = header.IndexOf("MessageClass");
                 if (kind >= 0 && kind < fields.Count && fields[kind] == "IPM.DistList")
                 {
                     items.Add(new DistListItem());
