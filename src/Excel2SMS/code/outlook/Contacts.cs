@@ -12,7 +12,7 @@ namespace Excel2SMS.code.outlook
         {
             Application outlook = new Application();
             outlook.ActiveExplorer();
-            MAPIFolder folder = outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts) as MAPIFolder;
+            MAPIFolder folder = outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
             ContactInfo info;
             Dictionary<String, ContactInfo> hashmap = new Dictionary<String, ContactInfo>();
             foreach (ContactItem item in folder.Items.OfType<ContactItem>())
